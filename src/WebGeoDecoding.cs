@@ -33,7 +33,7 @@ namespace WebGeoDecod
                     //指定返回数据的编码格式为UTF8
                     wb.Encoding = Encoding.UTF8;
                     //调用百度的地理逆编码地址
-                    string url = string.Format("http://api.map.baidu.com/geocoder/v2/?ak={2}&location={0},{1}&output=xml", longitude, latitude, AK);
+                    string url = string.Format("http://api.map.baidu.com/geocoder/v2/?ak={2}&location={1},{0}&output=xml", longitude, latitude, AK);
                     //获取百度返回的结果，并将其加载到XMLDocment文档中
                     string data = wb.DownloadString(url);
 

@@ -1,0 +1,1 @@
+System.Console.WriteLine(new WebGeoDecod.WebGeoDecoding().GeoDecoding(args[0], args[1]));
