@@ -48,15 +48,15 @@ namespace WebGeoDecod
                     XmlNode xnode = xdoc.SelectSingleNode("GeocoderSearchResponse");
                     if (xnode != null)
                     {
-                        XmlNode xnode1 = xnode.SelectSingleNode("status");
+                        XmlNode statusNode = xnode.SelectSingleNode("status");
 
                         // A null status, result or formatted_address node throws here or below;
                         // the catch turns that into the empty result.
-                        if (xnode1.InnerText == "0")
+                        if (statusNode.InnerText == "0")
                         {
-                            XmlNode xnode2 = xnode.SelectSingleNode("result");
-                            XmlNode xnode3 = xnode2.SelectSingleNode("formatted_address");
-                            location = xnode3.InnerText;
+                            XmlNode resultNode = xnode.SelectSingleNode("result");
+                            XmlNode addressNode = resultNode.SelectSingleNode("formatted_address");
+                            location = addressNode.InnerText;
                         }
                     }
                 }
